@@ -1,3 +1,4 @@
+using Config = Vector.Networkinterfaces.ConfigData.Device.Config;
 using System;
 using System.Collections.Generic;
 using Vector.Networkinterfaces.ConfigData.Device;
