@@ -73,6 +73,20 @@ namespace Vector.HardwareConfigurator.Plugins.Tests
         }
 
         [Fact]
+        public void EveryVariantHasAValidDefaultConfig()
+        {
+            foreach (string name in this.mService.GetSupportedHWType())
+            {
+                foreach (IHWVariant variant in this.mService.GetHWVariants(name))
+                {
+                    Config config = variant.DefaultConfig;
+                    Assert.NotNull(config);
+                    Assert.Empty(variant.Validate(config));
+                }
+            }
+        }
+
+        [Fact]
         public void ValidateRequiresAnActiveUSBUplinkWhereTheDeviceOffersOne()
         {
             string phys = "\"ethernet\": { \"phy\": [" + string.Join(",", Enumerable.Range(0, 16).Select(i => "{\"portID\":" + i + "}")) + "] }";
