@@ -70,6 +70,7 @@ namespace Vector.HardwareConfigurator.Plugins.Tests
             Assert.DoesNotContain(Speed.TenBaseT_HalfDuplex, speeds);
             Assert.Contains(Speed.Auto100G, speeds);
             Assert.Contains(UplinkType.Ethernet, variant.Uplinks.Single(u => u.PortID == 12).AllowedUplinks);
+            Assert.Contains(UplinkType.CASC, this.mService.GetHWVariants("VN5640")[0].Uplinks.Single(u => u.PortID == 12).AllowedUplinks);
         }
 
         [Fact]

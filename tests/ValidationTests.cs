@@ -160,6 +160,7 @@ namespace Vector.HardwareConfigurator.Plugins.Tests
         public void MayAddFilterRuleWhilePortHasFewerThanSixteenRules()
         {
             IHWVariant variant = this.mService.GetHWVariants("VN5430")[0];
+            Assert.True(variant.MayAddFilterRule(variant.DefaultConfig, 0));
             Config config = Parse(ONE_PORT_NETWORK + ", 'filter': {}");
             for (int i = 0; i < 15; i++)
             {

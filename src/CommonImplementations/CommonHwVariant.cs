@@ -60,7 +60,7 @@ namespace Vector.HardwareConfigurator.Plugins.CommonImplementations
                     return null;
                 }
 
-                return Vector.Networkinterfaces.ConfigData.Device.Config.Parser.ParseJson(DefaultConfigGPBJson);
+                return Vector.Networkinterfaces.ConfigData.Device.Config.Parser.ParseJson(gpbJson);
             }
         }
 

@@ -28,7 +28,8 @@ namespace Vector.Networkinterfaces.ConfigData.Uplink
     }
 
     /// <summary>
-    /// HW names the USB uplink, and ETH and Device name the Ethernet uplink.
+    /// HW names the USB uplink, ETH and Device name the Ethernet uplink, and CASC names the
+    /// ASL (cascade) uplink.
     /// </summary>
     public enum UplinkType
     {
@@ -36,7 +37,7 @@ namespace Vector.Networkinterfaces.ConfigData.Uplink
         Mirror,
         USB,
         ASL,
-        CASC,
+        CASC = ASL,
         HW = USB,
         ETH = Ethernet,
         Device = Ethernet
