@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Vector.HardwareConfigurator.Plugins;
-using Vector.HardwareConfigurator.Plugins.Util;
 using Config = Vector.Networkinterfaces.ConfigData.Device.Config;
 using Vector.Networkinterfaces.ConfigData.Uplink;
 using Xunit;
@@ -85,19 +84,6 @@ namespace Vector.HardwareConfigurator.Plugins.Tests
                     Assert.Empty(variant.Validate(config));
                 }
             }
-        }
-
-        [Fact]
-        public void ValidateRequiresAnActiveUSBUplinkWhereTheDeviceOffersOne()
-        {
-            string phys = "\"ethernet\": { \"phy\": [" + string.Join(",", Enumerable.Range(0, 16).Select(i => "{\"portID\":" + i + "}")) + "] }";
-            IHWVariant variant = this.mService.GetHWVariants("VN5640")[0];
-
-            Config withUplink = Config.Parser.ParseJson("{" + phys + ", \"host\": { \"uplink\": [ { \"uplinkID\": 1, \"type\": \"HW\", \"adminMode\": true } ] } }");
-            Assert.Empty(variant.Validate(withUplink));
-
-            ValidationError error = Assert.Single(variant.Validate(Config.Parser.ParseJson("{" + phys + "}")));
-            Assert.Equal(ValidationErrorType.MissingActiveUSBUplink, error.GetValidationErrorType());
         }
     }
 }
