@@ -51,22 +51,22 @@ namespace Vector.HardwareConfigurator.Plugins
                 // Positions 1, 5 and 9 each fall in a different group of four ports (0-3, 4-7,
                 // 8-11), so one sample stands for each slot.
                 bool iSecondTransceiverIsHighSpeed = transceivers.ElementAt(1).Item1 == GigaBitTransceiverType;
-                bool iSixsTransceiverIsHighSpeed = transceivers.ElementAt(5).Item1 == GigaBitTransceiverType;
-                bool ievTransceiverTransceiverIsHighSpeed = transceivers.ElementAt(9).Item1 == GigaBitTransceiverType;
+                bool iSixthTransceiverIsHighSpeed = transceivers.ElementAt(5).Item1 == GigaBitTransceiverType;
+                bool iTenthTransceiverIsHighSpeed = transceivers.ElementAt(9).Item1 == GigaBitTransceiverType;
 
                 foreach (IHWVariant variant in this.Variants)
                 {
                     // Relies on the BR channels being added before the IEEE channels, so list
                     // index i is port i, and on each channel having its PHY at position 0.
                     bool iSecondChannelIsHighSpeed = variant.Channels.ElementAt(1).PHYs.ElementAt(0).LegacyMode;
-                    bool iSixsChannelIsHighSpeed = variant.Channels.ElementAt(5).PHYs.ElementAt(0).LegacyMode;
-                    bool iChannelTransceiverIsHighSpeed = variant.Channels.ElementAt(9).PHYs.ElementAt(0).LegacyMode;
+                    bool iSixthChannelIsHighSpeed = variant.Channels.ElementAt(5).PHYs.ElementAt(0).LegacyMode;
+                    bool iTenthChannelIsHighSpeed = variant.Channels.ElementAt(9).PHYs.ElementAt(0).LegacyMode;
 
                     // Example: types 1024, other, 1024 at positions 1, 5 and 9 match the variant
                     // whose legacy flags are true, false, true, which is A0A2A0.
                     if ((iSecondTransceiverIsHighSpeed == iSecondChannelIsHighSpeed) &&
-                        (iSixsTransceiverIsHighSpeed == iSixsChannelIsHighSpeed) &&
-                        (ievTransceiverTransceiverIsHighSpeed == iChannelTransceiverIsHighSpeed))
+                        (iSixthTransceiverIsHighSpeed == iSixthChannelIsHighSpeed) &&
+                        (iTenthTransceiverIsHighSpeed == iTenthChannelIsHighSpeed))
                     {
                         return variant;
                     }

@@ -49,8 +49,8 @@ namespace Vector.HardwareConfigurator.Plugins
                 // Each sampled position lies in a different group of four BR ports and stands for
                 // that slot.
                 bool iSecondTransceiverIsHighSpeed = transceivers.ElementAt(1).Item1 == GigaBitTransceiverType;
-                bool iSixsTransceiverIsHighSpeed = transceivers.ElementAt(5).Item1 == GigaBitTransceiverType;
-                bool ievTransceiverTransceiverIsHighSpeed = transceivers.ElementAt(9).Item1 == GigaBitTransceiverType;
+                bool iSixthTransceiverIsHighSpeed = transceivers.ElementAt(5).Item1 == GigaBitTransceiverType;
+                bool iTenthTransceiverIsHighSpeed = transceivers.ElementAt(9).Item1 == GigaBitTransceiverType;
 
                 foreach (IHWVariant variant in this.Variants)
                 {
@@ -58,14 +58,14 @@ namespace Vector.HardwareConfigurator.Plugins
                     // PHY at index 0. This holds because the IEEE channels are added after the BR
                     // ports.
                     bool iSecondChannelIsHighSpeed = variant.Channels.ElementAt(1).PHYs.ElementAt(0).LegacyMode;
-                    bool iSixsChannelIsHighSpeed = variant.Channels.ElementAt(5).PHYs.ElementAt(0).LegacyMode;
-                    bool iChannelTransceiverIsHighSpeed = variant.Channels.ElementAt(9).PHYs.ElementAt(0).LegacyMode;
+                    bool iSixthChannelIsHighSpeed = variant.Channels.ElementAt(5).PHYs.ElementAt(0).LegacyMode;
+                    bool iTenthChannelIsHighSpeed = variant.Channels.ElementAt(9).PHYs.ElementAt(0).LegacyMode;
 
                     // All three flags must agree. Example: no type 1024 at any sampled position
                     // matches A2A2A2, whose BR ports all have LegacyMode false.
                     if ((iSecondTransceiverIsHighSpeed == iSecondChannelIsHighSpeed) &&
-                        (iSixsTransceiverIsHighSpeed == iSixsChannelIsHighSpeed) &&
-                        (ievTransceiverTransceiverIsHighSpeed == iChannelTransceiverIsHighSpeed))
+                        (iSixthTransceiverIsHighSpeed == iSixthChannelIsHighSpeed) &&
+                        (iTenthTransceiverIsHighSpeed == iTenthChannelIsHighSpeed))
                     {
                         return variant;
                     }
