@@ -55,10 +55,10 @@ namespace Vector.HardwareConfigurator.Plugins
         public IHWVariant GetHWVariantByTransceivers(List<Tuple<uint, uint>> transceivers, uint gigaBitTransceiverType)
         {
             // FirstOrDefault on uint yields 0 when nothing matches, so this is true when any
-            // transceiver has the given type, not only the first one.
-            bool iFirstTransIsGigaBit = transceivers.Select(c => c.Item1).FirstOrDefault(c => c.Equals(gigaBitTransceiverType)) == gigaBitTransceiverType;
+            // transceiver has the given type.
+            bool iAnyTransIsGigaBit = transceivers.Select(c => c.Item1).FirstOrDefault(c => c.Equals(gigaBitTransceiverType)) == gigaBitTransceiverType;
             // True when any transceiver has the given type and its second value is at least 10.
-            bool iFirstTransIsBR = transceivers.FirstOrDefault(c => (c.Item1.Equals(gigaBitTransceiverType) && c.Item2 >= 10)) != null;
+            bool iAnyTransIsBR = transceivers.FirstOrDefault(c => (c.Item1.Equals(gigaBitTransceiverType) && c.Item2 >= 10)) != null;
             foreach (IHWVariant variant in this.Variants)
             {
                 // A variant counts as high speed if any channel has an automotive PHY offering
@@ -69,8 +69,8 @@ namespace Vector.HardwareConfigurator.Plugins
                                                        (y.LegacyMode)                                         )) != null) != null;
                 // Variants are tried in list order and the first match wins. If nothing matches,
                 // the method returns null.
-                if ((iFirstTransIsGigaBit == (iChannelSpeedIsHigh | iChannelSpeedIsHighLegacyMode)) &&
-                    (iFirstTransIsBR == iChannelSpeedIsHighLegacyMode))
+                if ((iAnyTransIsGigaBit == (iChannelSpeedIsHigh | iChannelSpeedIsHighLegacyMode)) &&
+                    (iAnyTransIsBR == iChannelSpeedIsHighLegacyMode))
                 {                    
                     return variant;
                 }
