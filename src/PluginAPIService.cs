@@ -44,8 +44,7 @@ namespace Vector.HardwareConfigurator.Plugins
         {
             // A negative number wraps on the cast to uint and so is not expected to match any
             // listed type.
-            IHWType hwType = this.mHWTypes.FirstOrDefault(c => c.HWType.Equals((uint)hwTypeNum));
-            return hwType;
+            return this.mHWTypes.FirstOrDefault(c => c.HWType.Equals((uint)hwTypeNum));
         }
 
         public List<IHWVariant> GetHWVariants(string hwName)

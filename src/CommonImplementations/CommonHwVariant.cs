@@ -440,10 +440,9 @@ namespace Vector.HardwareConfigurator.Plugins.CommonImplementations
                         else
                         {
                             // Each uplink port must match a device uplink slot that allows
-                            // Ethernet. The cast to long lets the uint ID be compared with the
-                            // slot's PortID.
+                            // Ethernet.
                             List<uint> uplinkPortsIDsNotAllowedForEthernet = uplink.Ethernet.PortID.Where(x => !Uplinks.Any(y =>
-                                y.AllowedUplinks.Contains(UplinkType.Ethernet) && y.PortID == (long)x)).ToList();
+                                y.AllowedUplinks.Contains(UplinkType.Ethernet) && y.PortID == x)).ToList();
                             if (uplinkPortsIDsNotAllowedForEthernet.Any())
                             {
                                 listOfErrors.Add(new ValidationError(Severity.Error, "Wrong physical port numbers used for ethernet uplink: " + String.Join(" ", uplinkPortsIDsNotAllowedForEthernet) + ".",
@@ -452,7 +451,7 @@ namespace Vector.HardwareConfigurator.Plugins.CommonImplementations
                         }
                         break;
                     case UplinkType.Mirror:
-                        if (!Uplinks.Any(y => y.AllowedUplinks.Contains(UplinkType.Mirror) && y.PortID == (long)uplink.Mirror.PortID))
+                        if (!Uplinks.Any(y => y.AllowedUplinks.Contains(UplinkType.Mirror) && y.PortID == uplink.Mirror.PortID))
                         {
                             listOfErrors.Add(new ValidationError(Severity.Error, "Wrong physical port numbers used for mirror: " + String.Join(" ", uplink.Mirror.PortID) + ".",
                                 ValidationErrorType.InvalidPhysicalPortNumberForMirror));
