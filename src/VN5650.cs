@@ -91,7 +91,7 @@ namespace Vector.HardwareConfigurator.Plugins
         {
             get
             {
-                // Type id reported for this device. It is kept as given.
+                // Type id reported for this device.
                 return 0x44;
             }
         }
